@@ -1,0 +1,73 @@
+using UnityEngine;
+
+public class GameMaster : MonoBehaviour {
+
+	int droppedItems;
+	int scannedItems;
+	int processedItems;
+	int value;
+    public GUIText info;
+	public int activateUpdate=0;
+	public Rigidbody Bond;
+	public Vector3 speed = new Vector3(00f, 00f, 1f);
+
+	void Start ()
+	{
+
+	info.text = string.Empty;
+	prepareJudgement();
+
+	}
+	void Update ()
+	{
+
+				// Statics survive a scene reload, so the counters and flags must be cleared before
+				// LoadLevel.
+				if(Input.GetKey("space")){
+		restartTheWorld();
+		Application.LoadLevel(Application.loadedLevel);
+		}
+		}
+
+void prepareJudgement(){
+	
+	// The results appear 60 seconds after the scene starts.
+	Invoke("judgementDay", 60);
+
+}
+
+void judgementDay(){
+	adjustRenderer.hactivate = 1;
+	BondMovement.testing = 1;
+	BondMovementLeft.testing = 1;
+	SpawnProdukter.testSpawn(0);
+	Bond.velocity = transform.TransformDirection(speed);
+	droppedItems = hitsFloor.droppedItems;
+	processedItems = deleteProducts.successfullySold;
+	// Spawned items not counted as dropped: 20 spawned and 5 dropped gives 15.
+	int scannerSkippedItems = SpawnProdukter.checkItems - droppedItems;
+	scannedItems = Scanner.successfullyScanned;
+	// Each scan is worth 4, so 10 scans give 40.
+	value = scannedItems * 4;
+	info.text = droppedItems + " items fell on the ground\n";
+	info.text += scannerSkippedItems + " items didn't fall on the ground\n";
+	info.text += scannedItems + " barcodes were scanned\n";
+	info.text += processedItems + " items successfully traveled from beginning to end\n";
+	info.text += value + " - ish dosh in value from sold items\n";
+	info.text += "Press 'SPACE' to restart";
+
+}
+
+void restartTheWorld(){
+	adjustRenderer.hactivate = 0;
+	BondMovement.testing = 0;
+	BondMovementLeft.testing = 0;
+	SpawnProdukter.testSpawn(1);
+	SpawnProdukter.checkItems = 0;
+	deleteProducts.successfullySold = 0;
+	hitsFloor.droppedItems = 0;
+	Scanner.successfullyScanned = 0;
+}
+	
+	
+}

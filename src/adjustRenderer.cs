@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class adjustRenderer : MonoBehaviour {
+	public Rigidbody ticket;
+	
+	public static int hactivate = 0;
+	
+
+	
+	// Use this for initialization
+	void Start () {
+		renderer.enabled = false;
+	}
+
+	// Update is called once per frame
+	void Update () {
+		// Hidden at start and shown once GameMaster sets hactivate to 1.
+		if(hactivate == 1){
+			renderer.enabled = true;
+		}
+	}
+
+}
