@@ -4,8 +4,8 @@ public class btnStop : MonoBehaviour {
 	public Rigidbody btnRed;
 
 	void OnTriggerEnter(Collider other) {
-		// The tag comparison is case-sensitive, so only objects tagged "player" stop the belt.
-		if (other.gameObject.tag == "player") {
+		// Halts the main belt when the player touches it, as btnClick does.
+		if (other.gameObject.tag == "Player") {
 			BondMovement.testing = 1;
 			
 		}
