@@ -94,7 +94,7 @@ public static class Scenes
 		Make<RotateMin>();
 		Make<RotateHour>();
 		Make<noiseScript>().gameObject.AddComponent<AudioSource>();
-		Make<spawnAI>().ai = Prefab("Untagged");
+		Make<spawnAI>().ai = Prefab("Customer");
 		Make<adjustRenderer>().gameObject.AddComponent<Renderer>();
 		GameMaster master = Make<GameMaster>();
 		master.info = master.gameObject.AddComponent<GUIText>();

@@ -172,7 +172,8 @@ namespace UnityEngine
 
 		public void Play(string name)
 		{
-			Stop();
+			foreach (AnimationState s in states.Values)
+				s.playing = false;
 			this[name].playing = true;
 		}
 
