@@ -14,6 +14,7 @@ public class GameTests
 		Engine.SceneBuilder = Scenes.Build;
 		Input.held.Clear();
 		Input.mousePosition = new Vector3(0, 0, 0);
+		Screen.showCursor = true;
 		BondMovement.testing = BondMovementLeft.testing = adjustRenderer.hactivate = 0;
 		SpawnProdukter.testSpawn(1);
 		SpawnProdukter.checkItems = hitsFloor.droppedItems = Scanner.successfullyScanned = deleteProducts.successfullySold = 0;
@@ -64,21 +65,23 @@ public class GameTests
 	public void MouseSlidesLiftsAndTurnsTheHand()
 	{
 		Engine.Load(6);
+		Input.mousePosition = new Vector3(50, 100, 0);
 		Run(0.02f);
 		Transform hand = Find<Playermoves>().transform;
-		Input.mousePosition = new Vector3(50, 100, 0);
+		Input.mousePosition = new Vector3(100, 200, 0);
 		Run(0.02f);
 		Assert.Equal(new Vector3(0.5f, 0, 1), hand.position);
 		Input.held.Add(1);
-		Input.mousePosition = new Vector3(50, 150, 0);
+		Input.mousePosition = new Vector3(100, 250, 0);
 		Run(0.02f);
 		Assert.Equal(new Vector3(0.5f, 0.5f, 1), hand.position);
 		Input.held.Remove(1);
 		Input.held.Add(2);
-		Input.mousePosition = new Vector3(140, 150, 0);
+		hand.Rotate(new Vector3(0, 90, 0));
+		Input.mousePosition = new Vector3(190, 250, 0);
 		Run(0.02f);
 		Assert.Equal(new Vector3(0.5f, 0.5f, 1), hand.position);
-		Assert.Equal(1, hand.TransformDirection(new Vector3(1, 0, 0)).y, 4);
+		Assert.Equal(1, hand.TransformDirection(new Vector3(0, 0, 1)).y, 4);
 		Assert.False(Screen.showCursor);
 	}
 
@@ -142,6 +145,7 @@ public class GameTests
 		Touch<SpawnBond>(main, "OnTriggerExit");
 		Touch<SpawnBondLeft>(left, "OnTriggerExit");
 		Touch<SpawnBond>(Find<Scanner>(), "OnTriggerExit");
+		Touch<SpawnBondLeft>(Find<Scanner>(), "OnTriggerExit");
 		Assert.Equal(4, Tagged("Bond").Length);
 		BondMovement.testing = BondMovementLeft.testing = 1;
 		Run(0.02f);
@@ -225,6 +229,7 @@ public class GameTests
 			Touch<Scanner>(product.transform);
 			Touch<deleteProducts>(product.transform);
 		}
+		Touch<Scanner>(Product());
 		Touch<hitsFloor>(Product());
 		Run(54.9f);
 		GUIText info = Find<GUIText>();
@@ -237,8 +242,8 @@ public class GameTests
 		Assert.Equal(new Vector3(0, 0, 0), Tagged("Bond")[0].GetComponent<Rigidbody>().velocity);
 		Assert.Equal(1, BondMovementLeft.testing);
 		Assert.True(Find<adjustRenderer>().renderer.enabled);
-		Assert.Equal("1 items fell on the ground\n" + (spawned - 1) + " items didn't fall on the ground\n3 barcodes were scanned\n"
-			+ "3 items successfully traveled from beginning to end\n12 - ish dosh in value from sold items\nPress 'SPACE' to restart", info.text);
+		Assert.Equal("1 items fell on the ground\n" + (spawned - 1) + " items didn't fall on the ground\n4 barcodes were scanned\n"
+			+ "3 items successfully traveled from beginning to end\n16 - ish dosh in value from sold items\nPress 'SPACE' to restart", info.text);
 	}
 
 	[Fact]
