@@ -29,7 +29,7 @@ namespace UnityEngine
 	{
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject, copy = new GameObject();
+			GameObject source = ((Component)original).gameObject, copy = new GameObject();
 			copy.tag = source.tag;
 			var map = new Dictionary<object, object> { { source, copy } };
 			foreach (Component c in source.components)
