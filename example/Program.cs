@@ -24,11 +24,11 @@ while (info == null || info.text == "")
 		if (++products % 4 == 0)
 		{
 			dropped++;
-			UnityEngine.Object.FindObjectOfType<hitsFloor>().gameObject.SendMessage("OnTriggerEnter", contact);
+			Enter<hitsFloor>(contact);
 			continue;
 		}
-		UnityEngine.Object.FindObjectOfType<Scanner>().gameObject.SendMessage("OnTriggerEnter", contact);
-		UnityEngine.Object.FindObjectOfType<deleteProducts>().gameObject.SendMessage("OnTriggerEnter", contact);
+		Enter<Scanner>(contact);
+		Enter<deleteProducts>(contact);
 	}
 	info = UnityEngine.Object.FindObjectOfType<GUIText>();
 }
@@ -37,6 +37,12 @@ Console.WriteLine(info.text);
 Input.held.Add("space");
 Engine.Step(0.02f);
 Console.WriteLine("Level " + Application.loadedLevel + " after the restart: " + SpawnProdukter.checkItems + " spawned, " + hitsFloor.droppedItems + " dropped, " + Scanner.successfullyScanned + " scanned, " + deleteProducts.successfullySold + " sold");
+
+// A contact of the product with the trigger T, as the physics engine would hand it over.
+static void Enter<T>(Collider contact) where T : Component
+{
+	UnityEngine.Object.FindObjectOfType<T>().gameObject.SendMessage("OnTriggerEnter", contact);
+}
 
 public static class Scenes
 {
