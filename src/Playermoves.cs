@@ -26,10 +26,11 @@ public class Playermoves : MonoBehaviour {
 		Screen.showCursor = false;
 		
 		// Right button moves up and down, middle button rotates around world z, and otherwise the
-		// hand slides in the world x-z plane. Each branch updates only the stored axes it reads.
+		// hand slides in the world x-z plane. Each branch stores both axes, so no stale delta follows.
 		if(Input.GetMouseButton(1)){	//Right mouse button
 			MousepointerY = Input.mousePosition.y - Mousepositiony;
 			Mousepositiony = Input.mousePosition.y;
+			Mousepositionx = Input.mousePosition.x;
 			// Larger speed means slower movement: 50 pixels with speed 100 moves 0.5 units.
 			Vector3 forward = new Vector3(0 , MousepointerY/speed , 0);
 			transform.Translate(forward, Space.World);
@@ -37,6 +38,7 @@ public class Playermoves : MonoBehaviour {
 		}else if(Input.GetMouseButton(2)){  //Middle mouse button
 			MousepointerX = Input.mousePosition.x - Mousepositionx;
 			Mousepositionx = Input.mousePosition.x;
+			Mousepositiony = Input.mousePosition.y;
 			Vector3 left = new Vector3(0 , 0, MousepointerX * rotationspeed);
 			transform.Rotate(left, Space.World);
 

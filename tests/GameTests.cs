@@ -72,16 +72,20 @@ public class GameTests
 		Run(0.02f);
 		Assert.Equal(new Vector3(0.5f, 0, 1), hand.position);
 		Input.held.Add(1);
-		Input.mousePosition = new Vector3(100, 250, 0);
+		Input.mousePosition = new Vector3(150, 250, 0);
 		Run(0.02f);
 		Assert.Equal(new Vector3(0.5f, 0.5f, 1), hand.position);
 		Input.held.Remove(1);
 		Input.held.Add(2);
 		hand.Rotate(new Vector3(0, 90, 0));
-		Input.mousePosition = new Vector3(190, 250, 0);
+		Input.mousePosition = new Vector3(240, 300, 0);
 		Run(0.02f);
 		Assert.Equal(new Vector3(0.5f, 0.5f, 1), hand.position);
 		Assert.Equal(1, hand.TransformDirection(new Vector3(0, 0, 1)).y, 4);
+		// Each mode stores both axes, so the next slide starts from where the mouse is.
+		Input.held.Clear();
+		Run(0.02f);
+		Assert.Equal(new Vector3(0.5f, 0.5f, 1), hand.position);
 		Assert.False(Screen.showCursor);
 	}
 
