@@ -22,8 +22,8 @@ public class GameMaster : MonoBehaviour {
 	{
 
 				// Statics survive a scene reload, so the counters and flags must be cleared before
-				// LoadLevel.
-				if(Input.GetKey("space")){
+				// LoadLevel. Only the press restarts, so a held key doesn't reload every frame.
+				if(Input.GetKeyDown("space")){
 		restartTheWorld();
 		Application.LoadLevel(Application.loadedLevel);
 		}

@@ -265,7 +265,7 @@ public class GameTests
 		Assert.NotSame(master, Find<GameMaster>());
 		Assert.Equal(0, BondMovement.testing + BondMovementLeft.testing + adjustRenderer.hactivate);
 		Assert.Equal(0, SpawnProdukter.checkItems + hitsFloor.droppedItems + Scanner.successfullyScanned + deleteProducts.successfullySold);
-		Input.held.Clear();
+		// Space still held restarts only once.
 		Run(1.5f);
 		Assert.Equal(1, SpawnProdukter.checkItems);
 	}

@@ -202,6 +202,7 @@ namespace UnityEngine
 		internal static HashSet<object> lastFrame = new HashSet<object>();
 
 		public static bool GetKey(string name) { return held.Contains(name); }
+		public static bool GetKeyDown(string name) { return held.Contains(name) && !lastFrame.Contains(name); }
 		public static bool GetMouseButton(int button) { return held.Contains(button); }
 		public static bool GetMouseButtonDown(int button) { return held.Contains(button) && !lastFrame.Contains(button); }
 		public static bool GetMouseButtonUp(int button) { return !held.Contains(button) && lastFrame.Contains(button); }
