@@ -3,13 +3,13 @@ using UnityEngine;
 public class BondMovement : MonoBehaviour {
 	public Rigidbody Bond;
 	public Vector3 speed = new Vector3(00f, 00f, 1f);
-	public static int testing = 0;
+	public static int halted = 0;
 	
 	// Update is called once per frame
 	void Update () {
 		// Checked every frame, so the belt always follows the static flag: 1 halts it, and any
 		// other value moves it.
-		if (testing == 1) {
+		if (halted == 1) {
 		speed = new Vector3(00f, 00f, 00f);
 		Bond.velocity = transform.TransformDirection(speed);
 		SpawnProdukter.testSpawn(0);

@@ -3,12 +3,12 @@ using UnityEngine;
 public class BondMovementLeft : MonoBehaviour {
 	public Rigidbody BondLeft;
 	public Vector3 speed = new Vector3(00f, 00f, 1f);
-	public static int testing = 0;
+	public static int halted = 0;
 
 	// Update is called once per frame
 	void Update () {
-		// Acts only when testing is 1. A reset to 0 leaves this velocity unchanged.
-		if (testing == 1) {
+		// Acts only when halted is 1. A reset to 0 leaves this velocity unchanged.
+		if (halted == 1) {
 			speed = new Vector3(00f, 00f, 00f);
 			BondLeft.velocity = transform.TransformDirection (speed);
 			SpawnProdukter.testSpawn(0);

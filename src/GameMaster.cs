@@ -38,8 +38,8 @@ void prepareJudgement(){
 
 void judgementDay(){
 	adjustRenderer.hactivate = 1;
-	BondMovement.testing = 1;
-	BondMovementLeft.testing = 1;
+	BondMovement.halted = 1;
+	BondMovementLeft.halted = 1;
 	SpawnProdukter.testSpawn(0);
 	Bond.velocity = transform.TransformDirection(speed);
 	droppedItems = hitsFloor.droppedItems;
@@ -60,8 +60,8 @@ void judgementDay(){
 
 void restartTheWorld(){
 	adjustRenderer.hactivate = 0;
-	BondMovement.testing = 0;
-	BondMovementLeft.testing = 0;
+	BondMovement.halted = 0;
+	BondMovementLeft.halted = 0;
 	SpawnProdukter.testSpawn(1);
 	SpawnProdukter.checkItems = 0;
 	deleteProducts.successfullySold = 0;

@@ -6,7 +6,7 @@ public class btnStop : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		// Halts the main belt when the player touches it, as btnClick does.
 		if (other.gameObject.tag == "Player") {
-			BondMovement.testing = 1;
+			BondMovement.halted = 1;
 			
 		}
 	}

@@ -7,7 +7,7 @@ public class btnClick : MonoBehaviour {
 		void OnTriggerEnter(Collider other) {
 		if (other.gameObject.tag == "Player") {
 			// Stops the main belt. btnClickGreen restarts it by setting 0.
-			BondMovement.testing = 1;
+			BondMovement.halted = 1;
 			audio.Play();
 			
 			}

@@ -7,7 +7,7 @@ public class btnClickGreen : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if (other.gameObject.tag == "Player") {
 			// Restarts the main belt that btnClick and btnStop halt.
-			BondMovement.testing = 0;
+			BondMovement.halted = 0;
 			audio.Play();
 			
 		}

@@ -15,7 +15,7 @@ public class GameTests
 		Input.held.Clear();
 		Input.mousePosition = new Vector3(0, 0, 0);
 		Screen.showCursor = true;
-		BondMovement.testing = BondMovementLeft.testing = adjustRenderer.hactivate = 0;
+		BondMovement.halted = BondMovementLeft.halted = adjustRenderer.hactivate = 0;
 		SpawnProdukter.testSpawn(1);
 		SpawnProdukter.checkItems = hitsFloor.droppedItems = Scanner.successfullyScanned = deleteProducts.successfullySold = 0;
 	}
@@ -151,11 +151,11 @@ public class GameTests
 		Touch<SpawnBond>(Find<Scanner>(), "OnTriggerExit");
 		Touch<SpawnBondLeft>(Find<Scanner>(), "OnTriggerExit");
 		Assert.Equal(4, Tagged("Bond").Length);
-		BondMovement.testing = BondMovementLeft.testing = 1;
+		BondMovement.halted = BondMovementLeft.halted = 1;
 		Run(0.02f);
 		Assert.Equal(new Vector3(0, 0, 0), main.velocity);
 		Assert.Equal(new Vector3(0, 0, 0), left.velocity);
-		BondMovement.testing = BondMovementLeft.testing = 0;
+		BondMovement.halted = BondMovementLeft.halted = 0;
 		Run(0.02f);
 		Assert.Equal(new Vector3(0, 0, 1), main.velocity);
 		Assert.Equal(new Vector3(0, 0, 0), left.velocity);
@@ -172,7 +172,7 @@ public class GameTests
 		Run(3.5f);
 		Assert.Equal(3, SpawnProdukter.checkItems);
 		Assert.Equal(3, Tagged("Product").Length);
-		BondMovement.testing = 1;
+		BondMovement.halted = 1;
 		Run(3);
 		Assert.Equal(3, SpawnProdukter.checkItems);
 	}
@@ -185,18 +185,18 @@ public class GameTests
 		Component hand = Find<Playermoves>(), other = Find<Scanner>();
 		Touch<btnClick>(other);
 		Touch<btnStop>(other);
-		Assert.Equal(0, BondMovement.testing);
+		Assert.Equal(0, BondMovement.halted);
 		Touch<btnClick>(hand);
-		Assert.Equal(1, BondMovement.testing);
+		Assert.Equal(1, BondMovement.halted);
 		Assert.True(Find<btnClick>().audio.isPlaying);
 		Touch<btnClickGreen>(other);
-		Assert.Equal(1, BondMovement.testing);
+		Assert.Equal(1, BondMovement.halted);
 		Touch<btnClickGreen>(hand);
-		Assert.Equal(0, BondMovement.testing);
+		Assert.Equal(0, BondMovement.halted);
 		Assert.True(Find<btnClickGreen>().audio.isPlaying);
 		Touch<btnStop>(hand);
 		Run(1.5f);
-		Assert.Equal(1, BondMovement.testing);
+		Assert.Equal(1, BondMovement.halted);
 		Assert.Equal(new Vector3(0, 0, 0), Tagged("Bond")[0].GetComponent<Rigidbody>().velocity);
 		Assert.Equal(0, SpawnProdukter.checkItems);
 	}
@@ -244,7 +244,7 @@ public class GameTests
 		Run(2);
 		Assert.Equal(spawned, SpawnProdukter.checkItems);
 		Assert.Equal(new Vector3(0, 0, 0), Tagged("Bond")[0].GetComponent<Rigidbody>().velocity);
-		Assert.Equal(1, BondMovementLeft.testing);
+		Assert.Equal(1, BondMovementLeft.halted);
 		Assert.True(Find<adjustRenderer>().renderer.enabled);
 		Assert.Equal("1 items fell on the ground\n" + (spawned - 1) + " items didn't fall on the ground\n4 barcodes were scanned\n"
 			+ "3 items successfully traveled from beginning to end\n16 - ish dosh in value from sold items\nPress 'SPACE' to restart", info.text);
@@ -263,7 +263,7 @@ public class GameTests
 		Run(0.02f);
 		Assert.Equal(6, Application.loadedLevel);
 		Assert.NotSame(master, Find<GameMaster>());
-		Assert.Equal(0, BondMovement.testing + BondMovementLeft.testing + adjustRenderer.hactivate);
+		Assert.Equal(0, BondMovement.halted + BondMovementLeft.halted + adjustRenderer.hactivate);
 		Assert.Equal(0, SpawnProdukter.checkItems + hitsFloor.droppedItems + Scanner.successfullyScanned + deleteProducts.successfullySold);
 		// Space still held restarts only once.
 		Run(1.5f);
