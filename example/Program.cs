@@ -36,7 +36,7 @@ Console.WriteLine("The start let " + dropped + " of " + products + " products fa
 Console.WriteLine(info.text);
 Input.held.Add("space");
 Engine.Step(0.02f);
-Console.WriteLine("Level " + Application.loadedLevel + " after the restart: " + SpawnProdukter.checkItems + " spawned, " + hitsFloor.droppedItems + " dropped, " + Scanner.successfullyScanned + " scanned, " + deleteProducts.successfullySold + " sold");
+Console.WriteLine("Level " + Application.loadedLevel + " after the restart: " + SpawnProdukter.spawnedItems + " spawned, " + hitsFloor.droppedItems + " dropped, " + Scanner.successfullyScanned + " scanned, " + deleteProducts.successfullySold + " sold");
 
 // A contact of the product with the trigger T, as the physics engine would hand it over.
 static void Enter<T>(Collider contact) where T : Component

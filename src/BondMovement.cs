@@ -12,11 +12,11 @@ public class BondMovement : MonoBehaviour {
 		if (halted == 1) {
 		speed = new Vector3(00f, 00f, 00f);
 		Bond.velocity = transform.TransformDirection(speed);
-		SpawnProdukter.testSpawn(0);
+		SpawnProdukter.setSpawning(0);
 		} else {
 		speed = new Vector3(00f, 00f, 1f);
 		Bond.velocity = transform.TransformDirection(speed);
-		SpawnProdukter.testSpawn(1);
+		SpawnProdukter.setSpawning(1);
 		}
 	}
 

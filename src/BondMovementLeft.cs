@@ -11,7 +11,7 @@ public class BondMovementLeft : MonoBehaviour {
 		if (halted == 1) {
 			speed = new Vector3(00f, 00f, 00f);
 			BondLeft.velocity = transform.TransformDirection (speed);
-			SpawnProdukter.testSpawn(0);
+			SpawnProdukter.setSpawning(0);
 		}
 	}
 

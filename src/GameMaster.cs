@@ -40,12 +40,12 @@ void judgementDay(){
 	adjustRenderer.hactivate = 1;
 	BondMovement.halted = 1;
 	BondMovementLeft.halted = 1;
-	SpawnProdukter.testSpawn(0);
+	SpawnProdukter.setSpawning(0);
 	Bond.velocity = transform.TransformDirection(speed);
 	droppedItems = hitsFloor.droppedItems;
 	processedItems = deleteProducts.successfullySold;
 	// Spawned items not counted as dropped: 20 spawned and 5 dropped gives 15.
-	int scannerSkippedItems = SpawnProdukter.checkItems - droppedItems;
+	int scannerSkippedItems = SpawnProdukter.spawnedItems - droppedItems;
 	scannedItems = Scanner.successfullyScanned;
 	// Each scan is worth 4, so 10 scans give 40.
 	value = scannedItems * 4;
@@ -62,8 +62,8 @@ void restartTheWorld(){
 	adjustRenderer.hactivate = 0;
 	BondMovement.halted = 0;
 	BondMovementLeft.halted = 0;
-	SpawnProdukter.testSpawn(1);
-	SpawnProdukter.checkItems = 0;
+	SpawnProdukter.setSpawning(1);
+	SpawnProdukter.spawnedItems = 0;
 	deleteProducts.successfullySold = 0;
 	hitsFloor.droppedItems = 0;
 	Scanner.successfullyScanned = 0;

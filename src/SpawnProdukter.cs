@@ -3,13 +3,13 @@ using UnityEngine;
 public class SpawnProdukter : MonoBehaviour {
 	public Rigidbody Produkt;
 	public float delay = 1;
-	public static int checkItems = 0;
+	public static int spawnedItems = 0;
 	static int spawning = 1;
 
 	/// <summary>
 	/// 0 halts spawning, 1 lets it go on.
 	/// </summary>
-	public static void testSpawn(int on) {
+	public static void setSpawning(int on) {
 		spawning = on;
 	}
 
@@ -21,7 +21,7 @@ public class SpawnProdukter : MonoBehaviour {
 	void spawnProdukt () {
 		if (spawning == 1) {
 			Instantiate(Produkt, transform.position, transform.rotation);
-			checkItems = checkItems + 1;
+			spawnedItems = spawnedItems + 1;
 		}
 		Invoke("spawnProdukt", delay);
 	}

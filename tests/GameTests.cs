@@ -16,8 +16,8 @@ public class GameTests
 		Input.mousePosition = new Vector3(0, 0, 0);
 		Screen.showCursor = true;
 		BondMovement.halted = BondMovementLeft.halted = adjustRenderer.hactivate = 0;
-		SpawnProdukter.testSpawn(1);
-		SpawnProdukter.checkItems = hitsFloor.droppedItems = Scanner.successfullyScanned = deleteProducts.successfullySold = 0;
+		SpawnProdukter.setSpawning(1);
+		SpawnProdukter.spawnedItems = hitsFloor.droppedItems = Scanner.successfullyScanned = deleteProducts.successfullySold = 0;
 	}
 
 	static void Run(float seconds)
@@ -170,11 +170,11 @@ public class GameTests
 	{
 		Engine.Load(6);
 		Run(3.5f);
-		Assert.Equal(3, SpawnProdukter.checkItems);
+		Assert.Equal(3, SpawnProdukter.spawnedItems);
 		Assert.Equal(3, Tagged("Product").Length);
 		BondMovement.halted = 1;
 		Run(3);
-		Assert.Equal(3, SpawnProdukter.checkItems);
+		Assert.Equal(3, SpawnProdukter.spawnedItems);
 	}
 
 	[Fact]
@@ -198,7 +198,7 @@ public class GameTests
 		Run(1.5f);
 		Assert.Equal(1, BondMovement.halted);
 		Assert.Equal(new Vector3(0, 0, 0), Tagged("Bond")[0].GetComponent<Rigidbody>().velocity);
-		Assert.Equal(0, SpawnProdukter.checkItems);
+		Assert.Equal(0, SpawnProdukter.spawnedItems);
 	}
 
 	[Fact]
@@ -240,9 +240,9 @@ public class GameTests
 		Assert.Equal("", info.text);
 		Assert.False(Find<adjustRenderer>().renderer.enabled);
 		Run(0.2f);
-		int spawned = SpawnProdukter.checkItems;
+		int spawned = SpawnProdukter.spawnedItems;
 		Run(2);
-		Assert.Equal(spawned, SpawnProdukter.checkItems);
+		Assert.Equal(spawned, SpawnProdukter.spawnedItems);
 		Assert.Equal(new Vector3(0, 0, 0), Tagged("Bond")[0].GetComponent<Rigidbody>().velocity);
 		Assert.Equal(1, BondMovementLeft.halted);
 		Assert.True(Find<adjustRenderer>().renderer.enabled);
@@ -264,10 +264,10 @@ public class GameTests
 		Assert.Equal(6, Application.loadedLevel);
 		Assert.NotSame(master, Find<GameMaster>());
 		Assert.Equal(0, BondMovement.halted + BondMovementLeft.halted + adjustRenderer.hactivate);
-		Assert.Equal(0, SpawnProdukter.checkItems + hitsFloor.droppedItems + Scanner.successfullyScanned + deleteProducts.successfullySold);
+		Assert.Equal(0, SpawnProdukter.spawnedItems + hitsFloor.droppedItems + Scanner.successfullyScanned + deleteProducts.successfullySold);
 		// Space still held restarts only once.
 		Run(1.5f);
-		Assert.Equal(1, SpawnProdukter.checkItems);
+		Assert.Equal(1, SpawnProdukter.spawnedItems);
 	}
 
 	[Fact]
