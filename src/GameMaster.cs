@@ -37,7 +37,7 @@ void prepareJudgement(){
 }
 
 void judgementDay(){
-	adjustRenderer.hactivate = 1;
+	adjustRenderer.activate = 1;
 	BondMovement.halted = 1;
 	BondMovementLeft.halted = 1;
 	SpawnProdukter.setSpawning(0);
@@ -45,12 +45,12 @@ void judgementDay(){
 	droppedItems = hitsFloor.droppedItems;
 	processedItems = deleteProducts.successfullySold;
 	// Spawned items not counted as dropped: 20 spawned and 5 dropped gives 15.
-	int scannerSkippedItems = SpawnProdukter.spawnedItems - droppedItems;
+	int notDroppedItems = SpawnProdukter.spawnedItems - droppedItems;
 	scannedItems = Scanner.successfullyScanned;
 	// Each scan is worth 4, so 10 scans give 40.
 	value = scannedItems * 4;
 	info.text = droppedItems + " items fell on the ground\n";
-	info.text += scannerSkippedItems + " items didn't fall on the ground\n";
+	info.text += notDroppedItems + " items didn't fall on the ground\n";
 	info.text += scannedItems + " barcodes were scanned\n";
 	info.text += processedItems + " items successfully traveled from beginning to end\n";
 	info.text += value + " - ish dosh in value from sold items\n";
@@ -59,7 +59,7 @@ void judgementDay(){
 }
 
 void restartTheWorld(){
-	adjustRenderer.hactivate = 0;
+	adjustRenderer.activate = 0;
 	BondMovement.halted = 0;
 	BondMovementLeft.halted = 0;
 	SpawnProdukter.setSpawning(1);

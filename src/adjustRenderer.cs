@@ -3,7 +3,7 @@ using UnityEngine;
 public class adjustRenderer : MonoBehaviour {
 	public Rigidbody ticket;
 	
-	public static int hactivate = 0;
+	public static int activate = 0;
 	
 
 	
@@ -14,8 +14,8 @@ public class adjustRenderer : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// Hidden at start and shown once GameMaster sets hactivate to 1.
-		if(hactivate == 1){
+		// Hidden at start and shown once GameMaster sets activate to 1.
+		if(activate == 1){
 			renderer.enabled = true;
 		}
 	}

@@ -15,7 +15,7 @@ public class GameTests
 		Input.held.Clear();
 		Input.mousePosition = new Vector3(0, 0, 0);
 		Screen.showCursor = true;
-		BondMovement.halted = BondMovementLeft.halted = adjustRenderer.hactivate = 0;
+		BondMovement.halted = BondMovementLeft.halted = adjustRenderer.activate = 0;
 		SpawnProdukter.setSpawning(1);
 		SpawnProdukter.spawnedItems = hitsFloor.droppedItems = Scanner.successfullyScanned = deleteProducts.successfullySold = 0;
 	}
@@ -263,7 +263,7 @@ public class GameTests
 		Run(0.02f);
 		Assert.Equal(6, Application.loadedLevel);
 		Assert.NotSame(master, Find<GameMaster>());
-		Assert.Equal(0, BondMovement.halted + BondMovementLeft.halted + adjustRenderer.hactivate);
+		Assert.Equal(0, BondMovement.halted + BondMovementLeft.halted + adjustRenderer.activate);
 		Assert.Equal(0, SpawnProdukter.spawnedItems + hitsFloor.droppedItems + Scanner.successfullyScanned + deleteProducts.successfullySold);
 		// Space still held restarts only once.
 		Run(1.5f);
