@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class BondMovement : MonoBehaviour {
 	public Rigidbody Bond;
-	public Vector3 speed = new Vector3(00f, 00f, 1f);
+	public Vector3 speed = new Vector3(0f, 0f, 1f);
 	public static int halted = 0;
 	
 	// Update is called once per frame
@@ -10,11 +10,11 @@ public class BondMovement : MonoBehaviour {
 		// Checked every frame, so the belt always follows the static flag: 1 halts it, and any
 		// other value moves it.
 		if (halted == 1) {
-		speed = new Vector3(00f, 00f, 00f);
+		speed = new Vector3(0f, 0f, 0f);
 		Bond.velocity = transform.TransformDirection(speed);
 		SpawnProdukter.setSpawning(0);
 		} else {
-		speed = new Vector3(00f, 00f, 1f);
+		speed = new Vector3(0f, 0f, 1f);
 		Bond.velocity = transform.TransformDirection(speed);
 		SpawnProdukter.setSpawning(1);
 		}

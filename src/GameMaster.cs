@@ -9,7 +9,7 @@ public class GameMaster : MonoBehaviour {
     public GUIText info;
 	public int activateUpdate=0;
 	public Rigidbody Bond;
-	public Vector3 speed = new Vector3(00f, 00f, 1f);
+	public Vector3 speed = new Vector3(0f, 0f, 1f);
 
 	void Start ()
 	{

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SpawnBond : MonoBehaviour {
 	public Rigidbody Bond;
-	public static Vector3 speed = new Vector3(00f, 00f, 1f);
+	public static Vector3 speed = new Vector3(0f, 0f, 1f);
 	// Use this for initialization
 	void Start () {
 		Rigidbody instantiatedProj = Instantiate(Bond, transform.position, transform.rotation) as Rigidbody;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SpawnBondLeft : MonoBehaviour {
 	public Rigidbody BondLeft;
-	public Vector3 speed = new Vector3(00f, 00f, 1f);	
+	public Vector3 speed = new Vector3(0f, 0f, 1f);	
 	
 	// Use this for initialization
 	void Start () {
