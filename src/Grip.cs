@@ -15,8 +15,6 @@ public class Grip : MonoBehaviour {
 	void Update () {
 
 
-		transform.localScale = transform.localScale; 
-
 		if(Input.GetMouseButtonUp(0)){
 		}
 	}
